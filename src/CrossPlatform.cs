@@ -65,7 +65,7 @@ public class CrossPlatform : MonoBehaviour
         {
             loaddingDialog.SetActive(false);
         }
-        this.gameObject.transform.localScale = new Vector3(1f,1f,1f);
+        this.gameObject.transform.localScale = Vector3.one;
     }
 		
     void Start()

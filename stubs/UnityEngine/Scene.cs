@@ -141,7 +141,7 @@ namespace UnityEngine
     {
         public Vector3 position { get; set; }
 
-        public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
+        public Vector3 localScale { get; set; } = Vector3.one;
     }
 
     /// <summary>
